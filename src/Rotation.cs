@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class Rotation : MonoBehaviour
+{
+    float YoriginalY;
+
+    public GameObject Fan;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        YoriginalY = transform.position.x;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // 300 degrees per second about -z, independent of frame rate.
+        transform.Rotate(Vector3.back, 300 * Time.deltaTime);
+    }
+
+}
