@@ -10,7 +10,7 @@ public class Game
 {
     static readonly string[] buttons = { "newGame_OnClick", "PauseMenu" };
 
-    public GameObject player, sphere, fan, platform, platformEnd, light1, light2, pauseMenuUI;
+    public GameObject player, sphere, fan, platform, platformEnd, glider, light1, light2, pauseMenuUI;
     public Text feedBack, label;
     PauseMenuTrigger pauseMenuTrigger;
     ToMainMenu toMainMenu;
@@ -35,6 +35,9 @@ public class Game
         game.platformEnd = new GameObject();
         game.platformEnd.transform.position = new Vector3(-5, 2, 2);
         game.platform.AddComponent<Rotate_Towards>().endP = game.platformEnd.transform;
+        game.glider = new GameObject();
+        game.glider.AddComponent<navigationScript>().end = new GameObject().transform;
+        game.glider.transform.position = new Vector3(5, 3, 0);
         var lightSwitch = Box(new Vector3(0, 1, 5), new Vector3(20, 2, 1)).AddComponent<SwitchLights>();
         lightSwitch.GetComponent<Collider>().isTrigger = true;
         lightSwitch.SwitchedLight1 = game.light1 = new GameObject();
@@ -75,6 +78,7 @@ public class Game
         }
         return $"player {player.transform.position} scale {player.transform.localScale.x} | sphere {sphere.transform.position} "
             + $"velocity {sphere.GetComponent<Rigidbody>().velocity} | fan up {fan.transform.up} | platform {platform.transform.position} "
+            + $"| glider {glider.transform.position} "
             + $"| lights {On(light1.activeSelf)} {On(light2.activeSelf)} | paused {PauseMenuTrigger.GameIsPaused} | menu {On(pauseMenuUI.activeSelf)} "
             + $"| FeedBack {On(feedBack.enabled)} | label {label.text} | score {ScoreScript.instance.Score} | scene {SceneManager.GetActiveScene().buildIndex}";
     }

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class navigationScript : MonoBehaviour
 {
-    private Transform end;
+    public Transform end;
 
     private Transform t1;
     private Transform t2;

@@ -86,6 +86,17 @@ public class GameTests
     }
 
     [Fact]
+    public void TheGliderClosesASixthOfTheWayAFrameAndReachesItsEnd()
+    {
+        var end = game.glider.GetComponent<navigationScript>().end.position;
+        float distance = Vector3.Distance(game.glider.transform.position, end);
+        Run(1, "");
+        Assert.Equal(distance * 5 / 6, Vector3.Distance(game.glider.transform.position, end), 0.001f);
+        Run(60, "");
+        Assert.True(Vector3.Distance(game.glider.transform.position, end) < 0.01f);
+    }
+
+    [Fact]
     public void OnlyThePlayerSwitchesTheLightsOff()
     {
         Run(60, "w");
