@@ -10,7 +10,7 @@ public class Game
 {
     static readonly string[] buttons = { "newGame_OnClick", "PauseMenu" };
 
-    public GameObject player, sphere, fan, platform, platformEnd, glider, light1, light2, pauseMenuUI;
+    public GameObject player, sphere, fan, platform, glider, light1, light2, pauseMenuUI;
     public Text feedBack, label;
     PauseMenuTrigger pauseMenuTrigger;
     ToMainMenu toMainMenu;
@@ -32,9 +32,9 @@ public class Game
         game.fan.AddComponent<Rotation>().Fan = game.fan;
         game.platform = new GameObject();
         game.platform.transform.position = new Vector3(-5, 2, 0);
-        game.platformEnd = new GameObject();
-        game.platformEnd.transform.position = new Vector3(-5, 2, 2);
-        game.platform.AddComponent<Rotate_Towards>().endP = game.platformEnd.transform;
+        var platformEnd = new GameObject();
+        platformEnd.transform.position = new Vector3(-5, 2, 2);
+        game.platform.AddComponent<Rotate_Towards>().endP = platformEnd.transform;
         game.glider = new GameObject();
         game.glider.AddComponent<navigationScript>().end = new GameObject().transform;
         game.glider.transform.position = new Vector3(5, 3, 0);

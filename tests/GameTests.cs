@@ -72,7 +72,8 @@ public class GameTests
     public void ThePlatformGoesToItsEndAndBack()
     {
         var start = game.platform.transform.position;
-        Assert.True(RunUntil(() => Vector3.Distance(game.platform.transform.position, game.platformEnd.transform.position) < 0.1f));
+        var end = game.platform.GetComponent<Rotate_Towards>().endP.position;
+        Assert.True(RunUntil(() => Vector3.Distance(game.platform.transform.position, end) < 0.1f));
         Assert.True(RunUntil(() => Vector3.Distance(game.platform.transform.position, start) < 0.1f));
     }
 
