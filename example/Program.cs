@@ -18,7 +18,6 @@ public class Game
     public static Game Build()
     {
         PlayerLoop.Clear();
-        PauseMenuTrigger.GameIsPaused = false;
         SceneManager.LoadScene(3);
         var game = new Game();
         Box(new Vector3(0, -0.5f, 0), new Vector3(100, 1, 100));

@@ -6,7 +6,7 @@ public class PauseMenuTrigger : MonoBehaviour
 {
 
     /// <summary>
-    /// Static so other scripts can read the pause state. It keeps its value across scene loads.
+    /// Static so other scripts can read the pause state. It keeps its value across scene loads until Start resets it.
     /// </summary>
     public static bool GameIsPaused = false;
 
@@ -14,7 +14,7 @@ public class PauseMenuTrigger : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        pauseMenuUI.SetActive(false);
+        Resume();
         // Requires an object tagged "FeedBack" with a Text component.
         GameObject.FindGameObjectWithTag("FeedBack").GetComponent<Text>().enabled = false;
     }

@@ -209,7 +209,6 @@ namespace UnityEngine
             started.Clear();
             touching.Clear();
             unstepped = 0;
-            Time.timeScale = 1;
             Input.held = Input.last = new HashSet<string>();
         }
 

@@ -134,6 +134,9 @@ public class GameTests
         Run(1, "escape");
         Run(1, "newGame_OnClick");
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Game.Build().Frame("");
+        Assert.False(PauseMenuTrigger.GameIsPaused);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
