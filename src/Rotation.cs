@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Rotation : MonoBehaviour
 {
-    float YoriginalY;
+    float originalX;
 
     public GameObject Fan;
 
     // Start is called before the first frame update
     void Start()
     {
-        YoriginalY = transform.position.x;
+        originalX = transform.position.x;
     }
 
     // Update is called once per frame
