@@ -7,6 +7,6 @@ public class ToMainMenu : MonoBehaviour
     {
         // Loads the scene two build indices earlier, e.g. 3 loads 1. The active index must be at
         // least 2.
-        SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex - 2);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex - 2);
     }
 }
