@@ -136,13 +136,12 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1;
 
         public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z), ForceMode.Force);
 
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            velocity += force * ((mode == ForceMode.Impulse ? 1 : Time.fixedDeltaTime) / mass);
+            velocity += force * (mode == ForceMode.Impulse ? 1 : Time.fixedDeltaTime);
         }
     }
 
